@@ -35,7 +35,7 @@ public class gameMainRoom1 : MonoBehaviour {
 		hiscore = PlayerPrefs.GetInt("FlyingmodeScore");
 		if(hiscore <1)
 		{
-			hiscore = 9999999;
+			hiscore = 0;
 		}
 		labelscore.text = "hi: " + hiscore;
 	
@@ -82,7 +82,7 @@ public class gameMainRoom1 : MonoBehaviour {
 		// Remaining time in milliseconds: 4.567 s left gives 4567, kept under its own key, apart
 		// from the time attack record.
 		int timeformint = (int)(waitingTime*1000);
-		if(timeformint < hiscore)
+		if(timeformint > hiscore)
 		{
 			hiscore = timeformint;
 			timeform +="\nnew records;";

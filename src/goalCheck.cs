@@ -18,12 +18,9 @@ public class goalCheck : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 
-		// Sent for any collider entering, whatever its tag.
-		gm.SendMessage("goalin");
 		if(other.gameObject.tag == "Player")
 		{
-
-			
+			gm.SendMessage("goalin");
 		}
 	}
 }

@@ -48,6 +48,14 @@ public class SceneTests
 		Touch(GameObject.Find("Goal"));
 		Assert.Equal("score:\n29500", Label("LabelClear"));
 		Assert.Equal(29500, PlayerPrefs.GetInt("FlyingmodeScore"));
+
+		Lay(true);
+		Frame(0);
+		Assert.Equal("hi: 29500", Label("LabelScore"));
+		Frame(1);
+		Touch(GameObject.Find("Goal"));
+		Assert.Equal("29.00", Label("LabelTime"));
+		Assert.Equal(29500, PlayerPrefs.GetInt("FlyingmodeScore"));
 	}
 
 	[Fact]
