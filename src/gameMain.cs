@@ -13,7 +13,7 @@ public class gameMain : MonoBehaviour {
 	float timer;
 	int waitingTime;
 	bool playing;
-	Rigidbody west;
+	Rigidbody playerBody;
 
 	// Use this for initialization
 	void Start () {
@@ -22,7 +22,7 @@ public class gameMain : MonoBehaviour {
 		labelscore = GameObject.Find("LabelScore").GetComponent<UILabel>();
 		labeltime = GameObject.Find("LabelTime").GetComponent<UILabel>();
 		labelclear = GameObject.Find("LabelClear").GetComponent<UILabel>();
-		west = GameObject.Find("Bip01").GetComponent<Rigidbody>();
+		playerBody = GameObject.Find("Bip01").GetComponent<Rigidbody>();
 		score = 0;
 		timer = 0;
 		waitingTime = 100;

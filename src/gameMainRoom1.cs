@@ -13,7 +13,7 @@ public class gameMainRoom1 : MonoBehaviour {
 	float timer;
 	float waitingTime;
 	bool playing;
-	Rigidbody west;
+	Rigidbody playerBody;
 	GameObject rigiddrag;
 	
 	// Use this for initialization
@@ -23,7 +23,7 @@ public class gameMainRoom1 : MonoBehaviour {
 		labelscore = GameObject.Find("LabelScore").GetComponent<UILabel>();
 		labeltime = GameObject.Find("LabelTime").GetComponent<UILabel>();
 		labelclear = GameObject.Find("LabelClear").GetComponent<UILabel>();
-		west = GameObject.Find("Bip01").GetComponent<Rigidbody>();
+		playerBody = GameObject.Find("Bip01").GetComponent<Rigidbody>();
 		rigiddrag = GameObject.Find("rigidbodyScript");
 		score = 0;
 		timer = 0;
@@ -63,7 +63,7 @@ public class gameMainRoom1 : MonoBehaviour {
 
 			labelclear.text = "time:\n" + timeformint+"\n"+hint;
 			
-			west.useGravity = true;
+			playerBody.useGravity = true;
 			playing = false;
 			audio.PlayOneShot(Sclear);
 			print("clear");

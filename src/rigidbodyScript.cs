@@ -2,17 +2,17 @@ using UnityEngine;
 
 public class rigidbodyScript : MonoBehaviour {
 
-	Rigidbody west;
+	Rigidbody playerBody;
 
 	// Use this for initialization
 	void Start () {
 
-		west = GameObject.Find("Bip01").GetComponent<Rigidbody>();
+		playerBody = GameObject.Find("Bip01").GetComponent<Rigidbody>();
 	}
 
 	// Each dot taken in flying mode raises the player's drag by one step.
 	public void dragpowerup()
 	{
-		west.drag += 0.1f;
+		playerBody.drag += 0.1f;
 	}
 }
