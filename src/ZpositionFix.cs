@@ -7,7 +7,7 @@ public class ZpositionFix : MonoBehaviour {
 	Camera cam;
 	// Use this for initialization
 	void Start () {
-		cam = (Camera)Camera.main;
+		cam = Camera.main;
 	}
 	
 	// Update is called once per frame

@@ -45,7 +45,7 @@ public class gameMain : MonoBehaviour {
 		if(!playing) return;
 
 		timer += Time.deltaTime;
-		labeltime.text = ""+string.Format("{0:F2}",timer);
+		labeltime.text = string.Format("{0:F2}",timer);
 
 		if(timer > waitingTime)
 		{
@@ -63,7 +63,7 @@ public class gameMain : MonoBehaviour {
 		audio.PlayOneShot(Sdot);
 		if(score >= 98)
 		{
-			string timeform = ""+string.Format("{0:F2}",timer);
+			string timeform = string.Format("{0:F2}",timer);
 			// Milliseconds, truncated: 12.345 s gives 12345.
 			int timeformint = (int)(timer*1000);
 			if(timeformint < hiscore)
@@ -72,7 +72,7 @@ public class gameMain : MonoBehaviour {
 				hiscore = timeformint;
 			}
 			
-			labeltime.text = ""+timeform;
+			labeltime.text = timeform;
 			labelclear.text = "time:\n" + timeformint;
 			labelscore.text = "hi: " + hiscore + "\n" + hiscore;
 

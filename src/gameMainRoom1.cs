@@ -47,19 +47,17 @@ public class gameMainRoom1 : MonoBehaviour {
 		if(!playing) return;
 		
 		waitingTime -= Time.deltaTime;
-		labeltime.text = ""+string.Format("{0:F2}",waitingTime);
+		labeltime.text = string.Format("{0:F2}",waitingTime);
 
 		// On time over, gravity drops the player and clearing playing makes later goalin calls do
 		// nothing.
 		if(waitingTime < 0.00f)
 		{
-			string timeform = ""+string.Format("{0:F2}",waitingTime);
 			labeltime.text = "Time Over..";
 			// Always negative here, e.g. -0.016 s gives -16.
 			int timeformint = (int)(waitingTime*1000);
 			int rand = Random.Range(1,4);
-			string hint = string.Empty;
-			hint ="The dot is extend time.";
+			string hint = "The dot is extend time.";
 
 			labelclear.text = "time:\n" + timeformint+"\n"+hint;
 			
@@ -78,7 +76,7 @@ public class gameMainRoom1 : MonoBehaviour {
 		// Ignores a goal after time over or a second goal.
 		if(!playing) return;
 
-		string timeform = ""+string.Format("{0:F2}",waitingTime);
+		string timeform = string.Format("{0:F2}",waitingTime);
 		// Remaining time in milliseconds: 4.567 s left gives 4567, kept under its own key, apart
 		// from the time attack record.
 		int timeformint = (int)(waitingTime*1000);
@@ -87,7 +85,7 @@ public class gameMainRoom1 : MonoBehaviour {
 			hiscore = timeformint;
 			timeform +="\nnew records;";
 		}
-		labeltime.text = ""+timeform;
+		labeltime.text = timeform;
 		labelclear.text = "score:\n" + timeformint;
 		
 		playing = false;
